@@ -21,12 +21,12 @@ public class Program {
 		Engine.AddScene("GridFall", delegate {
 			Player();
 			Mode(typeof(GUITimer)).AddComponent<RingCreate>().ring = ring;
-			Trigger("Floor", new Vector3(1000, 1, 1000)).transform.position = new Vector3(0, 0, 0);
+			Trigger("Floor", new Vector3(10000, 1, 10000)).transform.position = new Vector3(0, 0, 0);
 		});
 		Engine.AddScene("GridFallLong", delegate {
 			Player();
 			Mode(typeof(GUITimer)).AddComponent<RingCreateLong>().ring = ring;
-			Trigger("Floor", new Vector3(1000, 1, 1000)).transform.position = new Vector3(0, -5000, 0);
+			Trigger("Floor", new Vector3(10000, 1, 10000)).transform.position = new Vector3(0, -5000, 0);
 		});
 		Engine.AddScene("60Seconds", delegate {
 			GameObject player = Player();
