@@ -98,4 +98,14 @@ public class MenuTests {
 		Run run = new Run(Run.Prefs(), "alice", "click PLAY", "click SHORT RACE");
 		Assert.Equal(0f, run.Static("UnityEngine.AudioListener", "volume"));
 	}
+
+	[Fact]
+	public void SettingsPageSoundAndControlsLastOnTheWayBack () {
+		Run run = new Run(Run.Prefs(), "alice", "click SOUND: OFF", "press MenuUp", "press MenuSelect", "press MenuSelect", "click CONTROLS: TOUCH",
+			"press Escape", "click PLAY", "click SHORT RACE");
+		Assert.Contains("[SOUND: OFF]\n[CONTROLS: TILT]", run.screens[5]);
+		Assert.Contains("[SOUND: OFF]", run.screens[6]);
+		Assert.Contains("[CONTROLS: TILT]", run.screens[6]);
+		Assert.Equal(0f, run.Static("UnityEngine.AudioListener", "volume"));
+	}
 }

@@ -63,6 +63,8 @@ public class SettingsMenu : MonoBehaviour {
 				else
 					
 					SoundControl.sound = true;
+				PlayerPrefs.SetInt("Sound", SoundControl.sound ? 1 : 0);
+				PlayerPrefs.Save();
 				
 			}
 
@@ -77,6 +79,8 @@ public class SettingsMenu : MonoBehaviour {
 				else
 					
 						FPSInputController.controlScheme = true;
+				PlayerPrefs.SetInt("Controls", FPSInputController.controlScheme ? 1 : 0);
+				PlayerPrefs.Save();
 								
 						}
 						
@@ -146,6 +150,8 @@ public class SettingsMenu : MonoBehaviour {
 											
 											{
 												SoundControl.sound = false;
+												PlayerPrefs.SetInt("Sound", 0);
+												PlayerPrefs.Save();
 												
 											}
 									
@@ -156,6 +162,8 @@ public class SettingsMenu : MonoBehaviour {
 											
 											{
 												SoundControl.sound = true;
+												PlayerPrefs.SetInt("Sound", 1);
+												PlayerPrefs.Save();
 												
 											}
 								}
@@ -174,6 +182,8 @@ public class SettingsMenu : MonoBehaviour {
 											
 											{
 												FPSInputController.controlScheme = false;
+												PlayerPrefs.SetInt("Controls", 0);
+												PlayerPrefs.Save();
 												
 												
 												
@@ -190,6 +200,8 @@ public class SettingsMenu : MonoBehaviour {
 										
 										{
 											FPSInputController.controlScheme = true;
+											PlayerPrefs.SetInt("Controls", 1);
+											PlayerPrefs.Save();
 											
 											
 											
