@@ -65,8 +65,8 @@ namespace UnityEngine {
 	public static class Random {
 
 		// CYBERDROP_SEED, where it is set, makes every run lay out the same
-		static System.Random numbers = Environment.GetEnvironmentVariable("CYBERDROP_SEED") == null
-			? new System.Random() : new System.Random(int.Parse(Environment.GetEnvironmentVariable("CYBERDROP_SEED")));
+		static string seed = Environment.GetEnvironmentVariable("CYBERDROP_SEED");
+		static System.Random numbers = seed == null ? new System.Random() : new System.Random(int.Parse(seed));
 
 		// From min up to max, max left out
 		static public int Range (int min, int max) {
