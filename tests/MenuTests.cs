@@ -57,6 +57,14 @@ public class MenuTests {
 	}
 
 	[Fact]
+	public void APageLeftByClickingBackTakesNoSelectWhenTheKeyboardReopensIt () {
+		Run mode = new Run(Run.Prefs(), "alice", "press MenuSelect", "click BACK", "press MenuSelect");
+		Assert.Contains("-- Menu --\nMODE SELECT\n", mode.screens[3]);
+		Run settings = new Run(Run.Prefs(), "alice", "press MenuUp", "press MenuSelect", "click BACK", "press MenuSelect");
+		Assert.Contains("SETTINGS\n[SOUND: OFF]", settings.screens[4]);
+	}
+
+	[Fact]
 	public void StatsAndAchievementsPagesShowTheSavedRecords () {
 		string prefs = Run.Prefs("alice Best Time\t42", "alice Best Time Long\t99", "alice 60 Seconds Best\t1234", "alice Checkpoint Best\t4321", "alice Achievement2\t1");
 		Run run = new Run(prefs, "alice", "press MenuDown", "press MenuSelect", "press MenuSelect", "press MenuDown", "press MenuSelect");
@@ -88,14 +96,23 @@ public class MenuTests {
 		Assert.DoesNotContain("[YES]", asked.screens[4]);
 		Assert.Contains("SHORT RACE RECORD: 42 SECONDS", new Run(prefs, "alice", toStats).screens[3]);
 
+		// With YES chosen by keyboard, a dialog left by Escape or by a click on NO takes no later select
+		string[] toYes = { "press MenuUp", "press MenuSelect", "press MenuDown", "press MenuDown", "press MenuSelect", "press MenuDown" };
+		new Run(prefs, "alice", toYes.Concat(new[] { "press Escape", "press MenuSelect" }).ToArray());
+		Run reopened = new Run(prefs, "alice", toYes.Concat(new[] { "click NO", "press MenuSelect" }).ToArray());
+		Assert.Contains("[NO]\n[YES]", reopened.screens[8]);
+		Assert.Contains("SHORT RACE RECORD: 42 SECONDS", new Run(prefs, "alice", toStats).screens[3]);
+
 		new Run(prefs, "alice", toDelete.Append("click YES").ToArray());
 		Assert.Contains("SHORT RACE RECORD: 0 SECONDS", new Run(prefs, "alice", toStats).screens[3]);
 	}
 
 	[Fact]
-	public void SoundControlSetsTheVolumeWhenASceneStarts () {
+	public void SoundControlSetsTheVolumeFromTheSoundSetting () {
 		Run run = new Run(Run.Prefs(), "alice", "click PLAY", "click SHORT RACE");
 		Assert.Equal(0f, run.Static("UnityEngine.AudioListener", "volume"));
+		Run toggled = new Run(Run.Prefs("Sound\t1"), "alice", "click SOUND: ON");
+		Assert.Equal(0f, toggled.Static("UnityEngine.AudioListener", "volume"));
 	}
 
 	[Fact]

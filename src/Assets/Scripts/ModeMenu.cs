@@ -138,7 +138,10 @@ public class ModeMenu : MonoBehaviour {
 						// BACK TO MENU
 						GUI.SetNextControlName ("Back");
 						if (GUI.Button (new Rect (0, height/10*9, width/10, height/10), "BACK"))
+			{
 				MenuCode.menuPage = 0;
+				delayTimer = 0;
+			}
 						
 						//MODE ONE EXPLANATION
 						GUI.Label (new Rect (0, height/10 * 2.25f, width, height /5), "AIM: REACH THE FINISH AS FAST AS POSSIBLE");

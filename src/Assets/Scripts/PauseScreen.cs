@@ -150,6 +150,8 @@ public class PauseScreen : MonoBehaviour {
 
 						
 				}
+
+			GUI.FocusControl(pauseOptions[selected]);
 					
 
 	}

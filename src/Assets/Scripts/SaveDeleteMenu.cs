@@ -71,6 +71,8 @@ public class SaveDeleteMenu : MonoBehaviour {
 				delayTimer = 0;
 				
 				MenuCode.menuPage = 0;
+
+				appear = false;
 				
 				
 				
@@ -98,7 +100,10 @@ public class SaveDeleteMenu : MonoBehaviour {
 
 			GUI.SetNextControlName("No");
 			if(GUI.Button(new Rect(0, height/10*6.5f, width/10, height/10), "NO"))
+			{
 				appear = false;
+				delayTimer = 0;
+			}
 
 
 			GUI.SetNextControlName("Yes");
@@ -106,6 +111,7 @@ public class SaveDeleteMenu : MonoBehaviour {
 			{
 				PlayerPrefs.DeleteAll();
 				appear = false;
+				delayTimer = 0;
 		
 			}
 

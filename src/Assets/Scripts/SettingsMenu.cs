@@ -216,7 +216,10 @@ public class SettingsMenu : MonoBehaviour {
 								// BACK TO MENU
 								GUI.SetNextControlName ("Back");
 								if (GUI.Button (new Rect (0, height/10*9, width/10, height/10), "BACK"))
+								{
 										MenuCode.menuPage = 0;
+										delayTimer = 0;
+								}
 
 
 

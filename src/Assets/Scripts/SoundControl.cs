@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class SoundControl : MonoBehaviour {
 
-	// Use this for initialization
-	void Start () {	
+	// Applies the sound setting every frame, so a toggle takes effect at once
+	void Update () {	
 
 		if (!sound)
 										
