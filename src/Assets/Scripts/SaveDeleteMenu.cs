@@ -23,7 +23,7 @@ public class SaveDeleteMenu : MonoBehaviour {
 		if(appear)
 		{
 			if(delayTimer < 0.25f)
-				delayTimer = delayTimer += Time.deltaTime;
+				delayTimer += Time.deltaTime;
 			if (Input.GetButton("MenuUp") && !IsInvoking("MenuUp") || Input.GetAxisRaw("Menu") < -0.9f && !IsInvoking("MenuUp"))
 			{
 				

@@ -19,7 +19,7 @@ public class SettingsMenu : MonoBehaviour {
 						{
 
 								if(delayTimer < 0.25f)
-										delayTimer = delayTimer += Time.deltaTime;
+										delayTimer += Time.deltaTime;
 
 				if (Input.GetButton("MenuUp") && !IsInvoking("MenuUp") || Input.GetAxisRaw("Menu") < -0.9f && !IsInvoking("MenuUp"))
 						{

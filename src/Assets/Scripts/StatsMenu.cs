@@ -14,7 +14,7 @@ public class StatsMenu : MonoBehaviour {
 		if (MenuCode.menuPage == 3) {
 
 						if(delayTimer < 0.25f)
-								delayTimer = delayTimer += Time.deltaTime;
+								delayTimer += Time.deltaTime;
 
 						if (Input.GetButtonDown ("MenuSelect") && delayTimer > 0.2f)					
 						
