@@ -255,8 +255,7 @@ public class GUITimerCheckpoint : MonoBehaviour
 
                 print(trigger.ToString());
                 trigger = trigger - 1000;
-                GameObject temp2 =
-                    (GameObject) Instantiate(checkpoint, new Vector3(0, trigger, 0), Quaternion.identity);
+                Instantiate(checkpoint, new Vector3(0, trigger, 0), Quaternion.identity);
                 startTime += extraTime;
                 if (extraTime > 0.2f)
                     extraTime -= 0.9f;
@@ -330,8 +329,7 @@ public class GUITimerCheckpoint : MonoBehaviour
         if (!finished)
         {
             GUI.skin.label.fontSize = Screen.width / 50;
-            float elapsed = startTime - timer;
-            GUI.Label(new Rect(0, 0, width, height / 10), "Time: " + elapsed.ToString("f2"));
+            GUI.Label(new Rect(0, 0, width, height / 10), "Time: " + (startTime - timer).ToString("f2"));
             GUI.Label(new Rect(0, height / 10, width, height / 10), "Distance: " + distance.ToString("f2"));
             GUI.Label(new Rect(0, height / 5, width, height / 10), "Speed: " + RingHit.velocity);
             for (int i = 0; i < RingHit.velocity / 4; i++)

@@ -134,11 +134,9 @@ public class GUITimerDistance : MonoBehaviour
 		if(!finished)
 		{
 			GUI.skin.label.fontSize = Screen.width/50;
-			float tempTime;
-			tempTime = startTime-timer;
 			
 			//Draws time remaining
-			GUI.Label(new Rect(0,0,width, height/10),"Time: "+tempTime.ToString("f2"));
+			GUI.Label(new Rect(0,0,width, height/10),"Time: "+(startTime-timer).ToString("f2"));
 			
 			//Draws distance traveled
 			GUI.Label(new Rect(0,height/10,width, height/10),"Distance: "+distance.ToString("f2"));
