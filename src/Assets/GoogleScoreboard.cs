@@ -246,11 +246,11 @@ public class GUITimerCheckpoint : MonoBehaviour
             {
                 for (int i = 0; i < 19; i++)
                 {
-                    GameObject temp =
+                    GameObject newRing =
                         (GameObject) Instantiate(ring,
                             new Vector3(UnityEngine.Random.Range(-25, 26), trigger - (i * 50),
                                 UnityEngine.Random.Range(-25, 26)), Quaternion.identity);
-                    temp.name = "Ring";
+                    newRing.name = "Ring";
                 }
 
                 print(trigger.ToString());

@@ -50,9 +50,8 @@ public class GUITimerDistance : MonoBehaviour
 			if(player.transform.position.y<trigger)
 			{
 				trigger -= 50;
-				GameObject tempObj;
-				tempObj = (GameObject)Instantiate(ring, new Vector3(UnityEngine.Random.Range(-25,26), trigger-4950, UnityEngine.Random.Range(-25,26)), Quaternion.identity);
-				tempObj.name = "Ring";
+				GameObject newRing = (GameObject)Instantiate(ring, new Vector3(UnityEngine.Random.Range(-25,26), trigger-4950, UnityEngine.Random.Range(-25,26)), Quaternion.identity);
+				newRing.name = "Ring";
 				print(trigger.ToString());
 			}
 			

@@ -9,9 +9,8 @@ public class RingCreateDistance : MonoBehaviour
 	public virtual void Start () {
 		for(int i=0;i<99;i++)
 		{
-			GameObject tempObj;
-			tempObj = (GameObject)Instantiate(ring, new Vector3(UnityEngine.Random.Range(-25,26), 4950-(i*50), UnityEngine.Random.Range(-25,26)), Quaternion.identity);
-			tempObj.name = "Ring";
+			GameObject newRing = (GameObject)Instantiate(ring, new Vector3(UnityEngine.Random.Range(-25,26), 4950-(i*50), UnityEngine.Random.Range(-25,26)), Quaternion.identity);
+			newRing.name = "Ring";
 		}
 	}
 
